@@ -37,9 +37,9 @@ namespace RENBEMEX.RALNEBEX.BcastReceiver
 		public AutoQueue(string name)
 		{
 			Name = name;
-			// A foreground thread: once started it keeps the process alive, and the drain loop has
-			// no exit other than an exception.
+			// A background thread, so the drain loop, which never ends, does not keep the process alive.
 			m_InQDrainer =  new Thread(new ThreadStart(startInQDraining));
+			m_InQDrainer.IsBackground = true;
 		}
 
 		/// <summary>

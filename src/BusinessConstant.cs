@@ -739,8 +739,6 @@ namespace RENBEMEX.RALNEBEX.BcastReceiver
                 case 4: return 3;
                 case 2: return 2;
                 case 1: return 1;
-                // 8192 gives 18, but MarketSegmentId maps 18 back to NSE equity (1), so this pair
-                // does not round-trip for 8192.
                 case 8192:return 18;
                 default: return 0;
             }
@@ -755,8 +753,7 @@ namespace RENBEMEX.RALNEBEX.BcastReceiver
         {
             switch (nConvertedMarketSegmentId)
             {
-                // Ordinal 18 returns NSE equity, while MTMarketSegmentId produces 18 from 8192.
-                case 18: return NSE_EQUITY_MARKET_SEGMENT_ID;
+                case 18: return DSE_EQUITY_MARKET_SEGMENT_ID;
                 // Ordinal 17 returns 16384, matching MTMarketSegmentId's case for 16384.
                 case 17: return NMCE_FUTURES_MARKET_SEGMENT_ID;
                 case 16: return 4097;

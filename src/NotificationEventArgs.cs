@@ -32,11 +32,4 @@ namespace RENBEMEX.RALNEBEX.BcastReceiver
             }
         }
     }
-
-    #region Delegates
-    /// <summary>
-    /// Notification Event Handler
-    /// </summary>
-    public delegate void NotificationEventHandler(object sender, NotificationEventArgs e);
-    #endregion
 }

@@ -112,9 +112,7 @@ namespace RENBEMEX.RALNEBEX.BcastReceiver
         public void Initialize(BcastConfig Config, AutoQueue.AutoQueueEnqueued BcastSubscriber)
         {
             // Must precede Start, which uses the socket created here. The subscriber is attached
-            // first because AutoQueue.Enqueue discards items while no handler is attached. The
-            // port also goes through the Port property, since the UDPSocket constructor does not
-            // keep its port argument.
+            // first because AutoQueue.Enqueue discards items while no handler is attached.
             try
             {
                 //Regiser Delegate for Enqueued Events of Streams
@@ -174,8 +172,8 @@ namespace RENBEMEX.RALNEBEX.BcastReceiver
         /// </summary>
         public virtual void Dispose()
         {
-            // Only marks the socket disposed: the receive loop stops handing on data and re-arming
-            // once its pending receive completes, while the queue thread keeps running.
+            // The socket leaves its group and closes, ending the receive loop; the queue thread
+            // keeps running in the background.
             if (m_UDPSocket != null)
                 m_UDPSocket.Dispose();
             disposed = true;

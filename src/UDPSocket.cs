@@ -96,8 +96,7 @@ namespace RENBEMEX.RALNEBEX.BcastReceiver
             // host can listen to one broadcast feed. They must be in place before Connect binds.
             m_UdpClient.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, 1);
 			m_UdpClient.ExclusiveAddressUse = false;
-			// The iPort argument is not stored; Port stays 0 until assigned, and binding port 0
-			// takes any free port.
+			m_iPort = iPort;
 			m_DataHandler = dataHandler;
 		}
 
@@ -214,13 +213,12 @@ namespace RENBEMEX.RALNEBEX.BcastReceiver
 		#region IDisposable Members
 		private bool disposed = false;
 		/// <summary>
-		/// Marks the socket as disposed
+		/// Marks the socket as disposed and disconnects it
 		/// </summary>
 		public void Dispose()
 		{
-			// Only sets the flag; the socket stays bound and open, and the loop ends when the
-			// pending receive completes.
 			disposed = true;
+			Disconnect();
 		}
 		#endregion
 	}

@@ -73,9 +73,9 @@ namespace RENBEMEX.RALNEBEX.BcastReceiver
 			if (BusinessConstant.Instance.COMPRESSION_USE_STATICINSTANCE)
 				return Compressor;
 
-			if (BusinessConstant.Instance.COMPRESSION_ALGORITHM == AbstractCompressor.ALGO_XCEED )
+			if (Comp_Algo == AbstractCompressor.ALGO_XCEED )
 				return AbstractCompressor.GetXccedCompressorInstance();
-			else if (BusinessConstant.Instance.COMPRESSION_ALGORITHM == AbstractCompressor.ALGO_XCEED_COM )
+			else if (Comp_Algo == AbstractCompressor.ALGO_XCEED_COM )
 				return AbstractCompressor.GetXccedCompressorInstance();
 
 				return AbstractCompressor.GetLZOCompressorInstance();
@@ -187,11 +187,9 @@ namespace RENBEMEX.RALNEBEX.BcastReceiver
 				byte[] ToComp = tocomp as byte[];
 				// A null, non-byte-array or empty input gives an empty result and true.
 				if(ToComp == null || ToComp.Length == 0)	{Comp = new byte[0]; return true;}
-				// Oversized input also returns true with an empty result, so the return value
-				// alone does not separate it from empty input. With a limit of 4096, a 5000-byte
-				// input yields byte[0] and true.
+				// Oversized input gives an empty result and false.
 				if(ToComp.Length > BusinessConstant.Instance.COMPRESSION_XCEED_COMPSRCSIZE)
-				{       Notifier.Notify("ERROR :Insufficient COMPRESSION_XCEED_COMPSRCSIZE value set"); Comp = new byte[0]; return true; }
+				{       Notifier.Notify("ERROR :Insufficient COMPRESSION_XCEED_COMPSRCSIZE value set"); Comp = new byte[0]; return false; }
 				// Input is staged in the per-instance buffer, so the source needs no native
 				// allocation per call.
 				Marshal.Copy( ToComp, 0, ptrcmpSrcFixedBuffer, ToComp.Length );
@@ -241,7 +239,7 @@ namespace RENBEMEX.RALNEBEX.BcastReceiver
 				// Same empty-input and oversize rules as Compress.
 				if(ToDComp==null || ToDComp.Length == 0) {dComp = new byte [0]; return true; }
 				if(ToDComp.Length > BusinessConstant.Instance.COMPRESSION_XCEED_DCOMPSRCSIZE)
-				{Notifier.Notify("ERROR :Insufficient COMPRESSION_XCEED_DCOMPSRCSIZE value set"); dComp = new byte[0]; return true;}
+				{Notifier.Notify("ERROR :Insufficient COMPRESSION_XCEED_DCOMPSRCSIZE value set"); dComp = new byte[0]; return false;}
 				Marshal.Copy( ToDComp, 0, ptrDCmpSrcFixedBuffer, ToDComp.Length );
 				int uncompressedSize = 0;
                 int iStatus = 0;
