@@ -10,18 +10,11 @@
 #include <stdlib.h>
 #include <zlib.h>
 
-typedef struct
-{
-	int level;
-} XcHandle;
-
+/* The handle holds no state: every call is one whole buffer. */
 void *XcCreateXceedCompressionA(const char *key)
 {
-	XcHandle *handle = malloc(sizeof(XcHandle));
 	(void)key;
-	if (handle != NULL)
-		handle->level = Z_DEFAULT_COMPRESSION;
-	return handle;
+	return malloc(1);
 }
 
 void XcDestroyXceedCompression(void *handle)
@@ -50,7 +43,8 @@ int XcCompress(void *handle, const unsigned char *source, int sourceLength,
 	uLongf size = compressBound((uLong)sourceLength);
 	unsigned char *buffer = malloc(size);
 	int status = buffer == NULL ? Z_MEM_ERROR
-		: compress2(buffer, &size, source, (uLong)sourceLength, ((XcHandle *)handle)->level);
+		: compress2(buffer, &size, source, (uLong)sourceLength, Z_DEFAULT_COMPRESSION);
+	(void)handle;
 	(void)isEndOfData;
 	*compressed = NULL;
 	*compressedLength = 0;
