@@ -37,7 +37,7 @@ namespace RENBEMEX.RALNEBEX.BcastReceiver
 		public AutoQueue(string name)
 		{
 			Name = name;
-			// A background thread, so the drain loop, which never ends, does not keep the process alive.
+			// A background thread, so the drain loop, which runs until Stop, does not keep the process alive.
 			m_InQDrainer =  new Thread(new ThreadStart(startInQDraining));
 			m_InQDrainer.IsBackground = true;
 		}
@@ -50,6 +50,16 @@ namespace RENBEMEX.RALNEBEX.BcastReceiver
 			// Call once; a thread cannot be started twice.
 			m_InQDrainer.Name = Name;
 			m_InQDrainer.Start();
+		}
+
+		private volatile bool m_Stopped;
+		/// <summary>
+		/// Ends the drain loop once its current pass is done; items still queued are not delivered.
+		/// </summary>
+		public void Stop()
+		{
+			m_Stopped = true;
+			m_QueueEmpty.Set();
 		}
 
 		/// <summary>
@@ -98,7 +108,7 @@ namespace RENBEMEX.RALNEBEX.BcastReceiver
 			try
 			{
 				int count = 0;
-				while(true)
+				while(!m_Stopped)
 				{
                     lock(m_Lock)
 						count = m_InQueue.Count;

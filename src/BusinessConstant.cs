@@ -829,8 +829,10 @@ namespace RENBEMEX.RALNEBEX.BcastReceiver
             // Takes the remainder modulo (multiplier × converted segment), not modulo the
             // multiplier alone. With segment 8 this is 40,000,000, so 40,500,123 gives 500123.
             // Codes whose segment part is smaller than the divisor come back unchanged. An
-            // unmapped segment makes the divisor 0, and the modulo then throws
-            // DivideByZeroException.
+            // unmapped segment has no ordinal, so ENCODE gave the bare token and it comes back as
+            // it is.
+            if (MTMarketSegmentId(nMarketSegment) == 0)
+                return nToken;
             nCode = nToken % (nTokenMultiplier * MTMarketSegmentId(nMarketSegment));
             return nCode;
         }

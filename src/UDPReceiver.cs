@@ -172,10 +172,11 @@ namespace RENBEMEX.RALNEBEX.BcastReceiver
         /// </summary>
         public virtual void Dispose()
         {
-            // The socket leaves its group and closes, ending the receive loop; the queue thread
-            // keeps running in the background.
+            // The socket leaves its group and closes, ending the receive loop, and the queue thread
+            // ends.
             if (m_UDPSocket != null)
                 m_UDPSocket.Dispose();
+            m_objQueue.Stop();
             disposed = true;
         }
         #endregion

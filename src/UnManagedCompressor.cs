@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Threading;
 using RENBEMEX.RALNEBEX.BcastReceiver;
 
 namespace RENBEMEX.RALNEBEX.BcastReceiver
@@ -149,6 +150,10 @@ namespace RENBEMEX.RALNEBEX.BcastReceiver
 												out IntPtr bytesUnCompress, out int bytesUnCompressLength, 
 												bool isEndOfData );
         readonly string XCEEDZIP_Compress = "YOUR_XCEED_LICENSE_KEY";
+		/// <summary>
+		/// Instances not yet disposed; the native library is shut down only when the last one goes.
+		/// </summary>
+		static int LiveInstances;
 		IntPtr ptrCmp;
 		IntPtr ptrcmpSrcFixedBuffer;
 
@@ -159,12 +164,14 @@ namespace RENBEMEX.RALNEBEX.BcastReceiver
 		{
 			// Source buffers are sized once from BusinessConstant; Compress and Uncompress refuse
 			// longer inputs instead of reallocating.
+			Interlocked.Increment(ref LiveInstances);
 			handle =  XcCreateXceedCompressionA(XCEEDZIP_Compress);
 			ptrcmpSrcFixedBuffer = XzAlloc(BusinessConstant.Instance.COMPRESSION_XCEED_COMPSRCSIZE);
 			ptrDCmpSrcFixedBuffer = XzAlloc(BusinessConstant.Instance.COMPRESSION_XCEED_DCOMPSRCSIZE);
 		}
 		public XceedCompressor(bool flag)
 		{
+			Interlocked.Increment(ref LiveInstances);
 			handle =  XcCreateXceedCompressionA(XCEEDZIP_Compress);
 			ptrcmpSrcFixedBuffer = XzAlloc(BusinessConstant.Instance.COMPRESSION_XCEED_COMPSRCSIZE);
 			ptrDCmpSrcFixedBuffer = XzAlloc(BusinessConstant.Instance.COMPRESSION_XCEED_DCOMPSRCSIZE);
@@ -173,6 +180,7 @@ namespace RENBEMEX.RALNEBEX.BcastReceiver
 		public XceedCompressor(string XCEEDZIP_KEY)
 		{
 			XCEEDZIP_Compress = XCEEDZIP_KEY;
+			Interlocked.Increment(ref LiveInstances);
 			handle =  XcCreateXceedCompressionA(XCEEDZIP_Compress);
 			ptrcmpSrcFixedBuffer = XzAlloc(BusinessConstant.Instance.COMPRESSION_XCEED_COMPSRCSIZE);
 			ptrDCmpSrcFixedBuffer = XzAlloc(BusinessConstant.Instance.COMPRESSION_XCEED_DCOMPSRCSIZE);
@@ -190,32 +198,32 @@ namespace RENBEMEX.RALNEBEX.BcastReceiver
 				// Oversized input gives an empty result and false.
 				if(ToComp.Length > BusinessConstant.Instance.COMPRESSION_XCEED_COMPSRCSIZE)
 				{       Notifier.Notify("ERROR :Insufficient COMPRESSION_XCEED_COMPSRCSIZE value set"); Comp = new byte[0]; return false; }
-				// Input is staged in the per-instance buffer, so the source needs no native
-				// allocation per call.
-				Marshal.Copy( ToComp, 0, ptrcmpSrcFixedBuffer, ToComp.Length );
-				int compressedSize = 0;
-                int iStatus = 0;                
-                // Serialises compression calls into the native handle. Decompression has its own
-                // lock, so one compression and one decompression can run at once on the same
-                // handle.
-                lock (Comp_Lock)
-                {
+				// Serialises compression calls into the native handle, together with the staging buffer
+				// and the output pointer that every call shares. Decompression has its own lock, so one
+				// compression and one decompression can run at once on the same handle.
+				lock (Comp_Lock)
+				{
+					// Input is staged in the per-instance buffer, so the source needs no native
+					// allocation per call.
+					Marshal.Copy( ToComp, 0, ptrcmpSrcFixedBuffer, ToComp.Length );
+					int compressedSize = 0;
+                    int iStatus = 0;                
                     iStatus = XcCompress( handle, ptrcmpSrcFixedBuffer, ToComp.Length, ref ptrCmp, out compressedSize, true );
-                }
-                //When Failure occurs with Xceed.Compression.dll
-                //On which status code to address.
-                if (iStatus != 0)
-                    throw new Exception("Error While Performing Compression with Statuscode(" + iStatus.ToString() + ")");
-				// A nonzero status above reaches the catch and returns false; a success status
-				// with no output also returns false.
-				if(compressedSize <=0)
-				{ Comp = new byte[0]; return false; }
-				byte[] Compressed = new byte[compressedSize];
-				// Copied to managed memory before XzFree; reversing the order would read released
-				// memory.
-				Marshal.Copy( ptrCmp, Compressed, 0, compressedSize );
-				Comp = Compressed;
-				XzFree(ptrCmp);
+                    //When Failure occurs with Xceed.Compression.dll
+                    //On which status code to address.
+                    if (iStatus != 0)
+                        throw new Exception("Error While Performing Compression with Statuscode(" + iStatus.ToString() + ")");
+					// A nonzero status above reaches the catch and returns false; a success status
+					// with no output also returns false.
+					if(compressedSize <=0)
+					{ Comp = new byte[0]; return false; }
+					byte[] Compressed = new byte[compressedSize];
+					// Copied to managed memory before XzFree; reversing the order would read released
+					// memory.
+					Marshal.Copy( ptrCmp, Compressed, 0, compressedSize );
+					Comp = Compressed;
+					XzFree(ptrCmp);
+				}
 			}
 			catch(Exception x)
 			{
@@ -240,22 +248,24 @@ namespace RENBEMEX.RALNEBEX.BcastReceiver
 				if(ToDComp==null || ToDComp.Length == 0) {dComp = new byte [0]; return true; }
 				if(ToDComp.Length > BusinessConstant.Instance.COMPRESSION_XCEED_DCOMPSRCSIZE)
 				{Notifier.Notify("ERROR :Insufficient COMPRESSION_XCEED_DCOMPSRCSIZE value set"); dComp = new byte[0]; return false;}
-				Marshal.Copy( ToDComp, 0, ptrDCmpSrcFixedBuffer, ToDComp.Length );
-				int uncompressedSize = 0;
-                int iStatus = 0;
-                lock (Decomp_Lock)
-                {
-                    iStatus = XcUncompress( handle, ptrDCmpSrcFixedBuffer, ToDComp.Length, 
-                                    out ptrDcmp, out uncompressedSize, true );
-                }
-				// The outcome here is judged by uncompressedSize alone.
-				if(uncompressedSize <= 0)
-				{ dComp = new byte[0]; return false; }//WE HAVE SEEN THIS BLOCKPROCESSOR DECOMPRESSOR ERROR
-				byte [] DComp = new byte[uncompressedSize];
-				// The copy must precede XzFree, as in Compress.
-				Marshal.Copy(ptrDcmp, DComp, 0, uncompressedSize );
-				dComp = DComp;
-				XzFree(ptrDcmp);
+				// The staging buffer and the output pointer are shared by every call, so they are used
+				// only under the lock.
+				lock (Decomp_Lock)
+				{
+					Marshal.Copy( ToDComp, 0, ptrDCmpSrcFixedBuffer, ToDComp.Length );
+					int uncompressedSize = 0;
+                    int iStatus = 0;
+                    iStatus = XcUncompress( handle, ptrDCmpSrcFixedBuffer, ToDComp.Length,
+                                        out ptrDcmp, out uncompressedSize, true );
+					// The outcome here is judged by uncompressedSize alone.
+					if(uncompressedSize <= 0)
+					{ dComp = new byte[0]; return false; }//WE HAVE SEEN THIS BLOCKPROCESSOR DECOMPRESSOR ERROR
+					byte [] DComp = new byte[uncompressedSize];
+					// The copy must precede XzFree, as in Compress.
+					Marshal.Copy(ptrDcmp, DComp, 0, uncompressedSize );
+					dComp = DComp;
+					XzFree(ptrDcmp);
+				}
 			}
 			catch(Exception x)
 			{
@@ -291,7 +301,8 @@ namespace RENBEMEX.RALNEBEX.BcastReceiver
 			// followed by a second release from the finalizer.
 			GC.SuppressFinalize(this);
 			XcDestroyXceedCompression(handle);
-			XceedZipShutdownDLL();
+			if (Interlocked.Decrement(ref LiveInstances) == 0)
+				XceedZipShutdownDLL();
 		}
 		#endregion
 	}

@@ -18,7 +18,7 @@ namespace BcastReceiver.Tests
                 Assert.Equal(500123, m_Constants.DECODE(segment, m_Constants.ENCODE(segment, 500123)));
             Assert.Equal(40500123, m_Constants.ENCODE(BusinessConstant.BSE_EQUITY_MARKET_SEGMENT_ID, 500123));
 
-            Assert.Throws<DivideByZeroException>(() => m_Constants.DECODE(3, 500123));
+            Assert.Equal(500123, m_Constants.DECODE(9, m_Constants.ENCODE(9, 500123)));
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 using RENBEMEX.RALNEBEX.BcastReceiver;
 using Xunit;
 
@@ -18,6 +19,24 @@ namespace BcastReceiver.Tests
             Assert.True(m_Compressor.Compress(input, out compressed));
             Assert.True(m_Compressor.Uncompress(compressed, out uncompressed));
             Assert.Equal(input, (byte[])uncompressed);
+        }
+
+        [Fact]
+        public void ThreadsSharingOneCompressorEachGetTheirOwnDataBack()
+        {
+            Parallel.For(0, 4, worker =>
+            {
+                for (int i = 0; i < 500; i++)
+                {
+                    byte[] input = new byte[2000];
+                    new Random(worker * 1000 + i).NextBytes(input);
+                    object compressed, uncompressed;
+
+                    Assert.True(m_Compressor.Compress(input, out compressed));
+                    Assert.True(m_Compressor.Uncompress(compressed, out uncompressed));
+                    Assert.Equal(input, (byte[])uncompressed);
+                }
+            });
         }
 
         [Fact]

@@ -104,6 +104,37 @@ namespace BcastReceiver.Tests
                 Assert.Equal("datagram " + i, Frames.Text(Assert.Single(Next())));
         }
 
+        private sealed class SocketHandler : IWinSocketDataHandler
+        {
+            public readonly BlockingCollection<byte[]> Received = new BlockingCollection<byte[]>();
+            public void Connected(object sender) { }
+            public void DataSent(object sender) { }
+            public void DataReceived(object sender, byte[] bytes) { Received.Add(bytes); }
+            public void Close(object sender) { }
+            public void ErrorOccured(object sender, Exception e) { }
+        }
+
+        [Fact]
+        public void ASocketListensOnThePortItIsBuiltWith()
+        {
+            int port = FreePort();
+            SocketHandler handler = new SocketHandler();
+            UDPSocket socket = new UDPSocket(handler, port);
+            try
+            {
+                socket.Connect();
+                Send(new byte[] { 1, 2, 3 }, port);
+
+                byte[] bytes;
+                Assert.True(handler.Received.TryTake(out bytes, Wait), "nothing received");
+                Assert.Equal(new byte[] { 1, 2, 3 }, bytes);
+            }
+            finally
+            {
+                socket.Dispose();
+            }
+        }
+
         [Fact]
         public void AutoQueueDeliversInOrderPastAHandlerThatThrows()
         {
