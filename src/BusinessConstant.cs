@@ -831,9 +831,10 @@ namespace RENBEMEX.RALNEBEX.BcastReceiver
             // Codes whose segment part is smaller than the divisor come back unchanged. An
             // unmapped segment has no ordinal, so ENCODE gave the bare token and it comes back as
             // it is.
-            if (MTMarketSegmentId(nMarketSegment) == 0)
+            int nConvertedMarketSegmentId = MTMarketSegmentId(nMarketSegment);
+            if (nConvertedMarketSegmentId == 0)
                 return nToken;
-            nCode = nToken % (nTokenMultiplier * MTMarketSegmentId(nMarketSegment));
+            nCode = nToken % (nTokenMultiplier * nConvertedMarketSegmentId);
             return nCode;
         }
         #endregion ENCODE
