@@ -14,6 +14,12 @@ namespace BcastReceiver.Tests
         {
             byte[] input = new byte[5000];
             new Random(3).NextBytes(input.AsSpan(0, 2500));
+
+            AssertRoundTrip(input);
+        }
+
+        private void AssertRoundTrip(byte[] input)
+        {
             object compressed, uncompressed;
 
             Assert.True(m_Compressor.Compress(input, out compressed));
@@ -30,11 +36,7 @@ namespace BcastReceiver.Tests
                 {
                     byte[] input = new byte[2000];
                     new Random(worker * 1000 + i).NextBytes(input);
-                    object compressed, uncompressed;
-
-                    Assert.True(m_Compressor.Compress(input, out compressed));
-                    Assert.True(m_Compressor.Uncompress(compressed, out uncompressed));
-                    Assert.Equal(input, (byte[])uncompressed);
+                    AssertRoundTrip(input);
                 }
             });
         }
