@@ -531,9 +531,7 @@ namespace RENBEMEX.RALNEBEX.BcastReceiver
 
             // Casting an int to an enum never throws, so values outside the enum simply match no
             // case.
-            RALNEBEXMarketSEgmetnID MT = (RALNEBEXMarketSEgmetnID)MarketSegmetnId;
-
-            switch (MT)
+            switch ((RALNEBEXMarketSEgmetnID)MarketSegmetnId)
             {
                 case RALNEBEXMarketSEgmetnID.MARKET_SEGMENT_ID_NSE_EQUITY:
                     ConvertedZCastSegmentId = (Byte)ZCastMarketSEgmetnID.MARKET_SEGMENT_ID_NSE_EQUITY;
@@ -600,16 +598,11 @@ namespace RENBEMEX.RALNEBEX.BcastReceiver
                     break;
 
                 case RALNEBEXMarketSEgmetnID.MARKET_SEGMENT_ID_DSE_CAPITAL_MARKET:
-                    // The literal 17 equals
-                    // ZCastMarketSEgmetnID.MARKET_SEGMENT_ID_DSE_CAPITAL_MARKET. Renumbering the
-                    // enum will not update this line.
-                    ConvertedZCastSegmentId =  17 ;
+                    ConvertedZCastSegmentId = (Byte)ZCastMarketSEgmetnID.MARKET_SEGMENT_ID_DSE_CAPITAL_MARKET;
                     break;
 
                 case RALNEBEXMarketSEgmetnID.MARKET_SEGMENT_ID_NMCE_FUTURES_MARKET:
-                    // The literal 18 equals the NMCE futures enum value, so it too must be kept in
-                    // step with the enum by hand.
-                    ConvertedZCastSegmentId = 18;
+                    ConvertedZCastSegmentId = (Byte)ZCastMarketSEgmetnID.MARKET_SEGMENT_ID_NMCE_FUTURES_MARKET;
                     break;
 
                 case RALNEBEXMarketSEgmetnID.MARKET_SEGMENT_ID_NMCE_SPOT_MARKET:
@@ -720,26 +713,24 @@ namespace RENBEMEX.RALNEBEX.BcastReceiver
         {
             switch (nMarketSegment)
             {
-                case 16384: return 17;
-                // 4097 maps to the MCX futures enum value, 16, which is the inverse of case 16 in
-                // MarketSegmentId. The case order inside the switch does not matter.
-                case 4097: return (int) BusinessConstant.RALNEBEXMarketSEgmetnID.MARKET_SEGMENT_ID_MCX_FUTURES;
-                case 4096: return 15;
-                case 2048: return 14;
-                case 1024: return 13;
-                case 513: return 12;
-                case 512: return 11;
-                case 257: return 10;
-                case 256: return 9;
-                case 128: return 8;
-                case 64: return 7;
-                case 32: return 6;
-                case 16: return 5;
-                case 8: return 4;
-                case 4: return 3;
-                case 2: return 2;
-                case 1: return 1;
-                case 8192:return 18;
+                case NMCE_FUTURES_MARKET_SEGMENT_ID: return 17;
+                case 4097: return 16;
+                case MCXSX_DERV_MARKET_SEGMENT_ID: return 15;
+                case MCXSX_CURRENCY_SPOT_SEGMENT_ID: return 14;
+                case MCXSX_CURRENCY_FUTURES_SEGMENT_ID: return 13;
+                case MCXSX_UNDERLYING_SEGMENT_ID: return 12;
+                case MCXSX_EQUITY_MARKET_SEGMENT_ID: return 11;
+                case NSEL_SPOT_UNDERLYING_SEGMENT_ID: return 10;
+                case NSEL_SPOT_SEGMENT_ID: return 9;
+                case NCDEX_SPOT_SEGMENT_ID: return 8;
+                case NCDEX_FAO_SEGMENT_ID: return 7;
+                case MCX_SPOT_SEGMENT_ID: return 6;
+                case MCX_FUTURES_SEGMENT_ID: return 5;
+                case BSE_EQUITY_MARKET_SEGMENT_ID: return 4;
+                case BSE_DERV_MARKET_SEGMENT_ID: return 3;
+                case NSE_DERIVATIVES_MARKET_SEGMENT_ID: return 2;
+                case NSE_EQUITY_MARKET_SEGMENT_ID: return 1;
+                case DSE_EQUITY_MARKET_SEGMENT_ID: return 18;
                 default: return 0;
             }
         }
@@ -778,14 +769,12 @@ namespace RENBEMEX.RALNEBEX.BcastReceiver
 
         public int ENCODE(int nMarketSegment, int nToken)
         {
-            int nCode = 0;
             // Packs segment and token as converted segment × 10,000,000 + token. For example, BSE
             // equity (8) converts to 4, and with token 500123 the code is 4 × 10,000,000 + 500123
             // = 40,500,123. The token must stay below 10,000,000, or it spills into the segment
             // digits. The result fits in an int only while the converted id is at most 214. An
             // unmapped segment converts to 0, so the code is then just the bare token.
-            nCode = (MTMarketSegmentId(nMarketSegment) * nTokenMultiplier) + nToken;
-            return nCode;
+            return (MTMarketSegmentId(nMarketSegment) * nTokenMultiplier) + nToken;
         }
 
         /// <summary>
@@ -798,22 +787,22 @@ namespace RENBEMEX.RALNEBEX.BcastReceiver
             short NewSegmentId;
             switch (SegmentId)
 			{
-			    case 21:
-				case 22:
+			    case NSE_DERV_FUTURE_MARKET_SEGMENT_CODE:
+				case NSE_DERV_OPTION_MARKET_SEGMENT_CODE:
 					NewSegmentId = MARKET_SEGMENT_ID_NSE_DERV;
 					break;
-				case 41:
-				case 42:
+				case BSE_DERV_FUTURE_MARKET_SEGMENT_CODE:
+				case BSE_DERV_OPTION_MARKET_SEGMENT_CODE:
 					NewSegmentId = BSE_DERV_MARKET_SEGMENT_ID;
 					break;
-				case 4961:
-				case 4962:
+				case MSE_DERV_FUTURE_MARKET_SEGMENT_CODE:
+				case MSE_DERV_OPTION_MARKET_SEGMENT_CODE:
 					// 4961 and 4962 map to 4096, the value MTMarketSegmentId turns into ordinal
 					// 15.
 					NewSegmentId = MARKET_SEGMENT_ID_NSX_CURRENCY_FUTURES;
 					break;
-				case 1024:
-				case 10241:
+				case MCXSX_CURR_FUTURE_MARKET_SEGMENT_CODE:
+				case MCXSX_CURR_OPTION_MARKET_SEGMENT_CODE:
 					NewSegmentId = MCXSX_CURRENCY_FUTURES_SEGMENT_ID;
 					break;
 				default:
@@ -825,7 +814,6 @@ namespace RENBEMEX.RALNEBEX.BcastReceiver
 
         public int DECODE(int nMarketSegment, int nToken)
         {
-            int nCode = 0;
             // Takes the remainder modulo (multiplier × converted segment), not modulo the
             // multiplier alone. With segment 8 this is 40,000,000, so 40,500,123 gives 500123.
             // Codes whose segment part is smaller than the divisor come back unchanged. An
@@ -834,8 +822,7 @@ namespace RENBEMEX.RALNEBEX.BcastReceiver
             int nConvertedMarketSegmentId = MTMarketSegmentId(nMarketSegment);
             if (nConvertedMarketSegmentId == 0)
                 return nToken;
-            nCode = nToken % (nTokenMultiplier * nConvertedMarketSegmentId);
-            return nCode;
+            return nToken % (nTokenMultiplier * nConvertedMarketSegmentId);
         }
         #endregion ENCODE
         public bool LOG_ENABLE_TOFILE = true;//For Debug Mode only
@@ -862,9 +849,9 @@ namespace RENBEMEX.RALNEBEX.BcastReceiver
         public short GetSeries(String sSeries, short SegmentId)
         {
             short iTemp = 0;
-            if (SegmentId == 8)
+            if (SegmentId == MARKET_SEGMENT_ID_BSE_EQ)
                 iTemp = Convert.ToInt16(BusinessConstant.Instance.BSESeriesIndex[sSeries.Trim()]);
-            else if (SegmentId == 1)
+            else if (SegmentId == MARKET_SEGMENT_ID_NSE_EQ)
                 iTemp = Convert.ToInt16(BusinessConstant.Instance.NSESeriesIndex[sSeries.Trim()]);
             return iTemp;
         }
