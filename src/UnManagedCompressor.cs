@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Threading;
-using RENBEMEX.RALNEBEX.BcastReceiver;
 
 namespace RENBEMEX.RALNEBEX.BcastReceiver
 {
@@ -207,8 +206,7 @@ namespace RENBEMEX.RALNEBEX.BcastReceiver
 					// allocation per call.
 					Marshal.Copy( ToComp, 0, ptrcmpSrcFixedBuffer, ToComp.Length );
 					int compressedSize = 0;
-                    int iStatus = 0;                
-                    iStatus = XcCompress( handle, ptrcmpSrcFixedBuffer, ToComp.Length, ref ptrCmp, out compressedSize, true );
+                    int iStatus = XcCompress( handle, ptrcmpSrcFixedBuffer, ToComp.Length, ref ptrCmp, out compressedSize, true );
                     //When Failure occurs with Xceed.Compression.dll
                     //On which status code to address.
                     if (iStatus != 0)
@@ -254,8 +252,7 @@ namespace RENBEMEX.RALNEBEX.BcastReceiver
 				{
 					Marshal.Copy( ToDComp, 0, ptrDCmpSrcFixedBuffer, ToDComp.Length );
 					int uncompressedSize = 0;
-                    int iStatus = 0;
-                    iStatus = XcUncompress( handle, ptrDCmpSrcFixedBuffer, ToDComp.Length,
+                    XcUncompress( handle, ptrDCmpSrcFixedBuffer, ToDComp.Length,
                                         out ptrDcmp, out uncompressedSize, true );
 					// The outcome here is judged by uncompressedSize alone.
 					if(uncompressedSize <= 0)
