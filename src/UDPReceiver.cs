@@ -12,7 +12,6 @@ namespace RENBEMEX.RALNEBEX.BcastReceiver
         private ProcessUDPRawData ProcessUDPRaw =  null;
         private UDPSocket m_UDPSocket = null;
         private BcastConfig m_Config;
-        private byte[] m_GlobalPendingBytes;
         /// <summary>
         /// Carries each parsed frame list from the socket callback thread to a dedicated thread
         /// where the subscriber runs.

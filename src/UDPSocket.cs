@@ -136,7 +136,6 @@ namespace RENBEMEX.RALNEBEX.BcastReceiver
 			}
 			catch(SocketException se)
 			{
-                string message = "Request Local IP Address: " + LocalIPAddress + " is invalid. Varify the Broradcast setting.";
                 Notifier.Notify(se.Message);
                 throw;
 			}
